@@ -198,6 +198,7 @@ public class CarColorChanger : MonoBehaviour {
 			Tyre1.gameObject.GetComponent<MeshRenderer>().material = CarTyreColors[ PlayerPrefs.GetInt("PlayerCar12TyreSelectedColor") - 1];
 			Tyre2.gameObject.GetComponent<MeshRenderer>().material = CarTyreColors[ PlayerPrefs.GetInt("PlayerCar12TyreSelectedColor") - 1];
 			Tyre3.gameObject.GetComponent<MeshRenderer>().material = CarTyreColors[ PlayerPrefs.GetInt("PlayerCar12TyreSelectedColor") - 1];
+			Tyre4.gameObject.GetComponent<MeshRenderer>().material = CarTyreColors[ PlayerPrefs.GetInt("PlayerCar12TyreSelectedColor") - 1];
 		}
 
 

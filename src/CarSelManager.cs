@@ -52,6 +52,10 @@ public class CarSelManager : MonoBehaviour
 				// Clears the part type left over from an earlier buy popup. Codes 1 to 6 stand for
 				// engine, tyre, exhaust, body, disk brake and suspension, in that order.
 				PlayerPrefs.SetInt ("ClickedCarpart", 0);
+				// On a first launch no car is selected yet; car 1 is the default, as in InstCar.
+				if (!PlayerPrefs.HasKey ("SelectedCar")) {
+						PlayerPrefs.SetInt ("SelectedCar", 1);
+				}
 				CurrentCount = PlayerPrefs.GetInt ("SelectedCar");
 
 				for (int i = 0; i < AllPlayerCars.Length; i++) {
@@ -59,8 +63,7 @@ public class CarSelManager : MonoBehaviour
 						AllPlayerCarsParts [i].gameObject.SetActive (false);
 				}
 
-				// SelectedCar must already hold a value from 1 to 12; if the key was never written
-				// GetInt returns 0 and this index becomes -1, which throws.
+				// SelectedCar holds a value from 1 to 12.
 				AllPlayerCars [CurrentCount - 1].gameObject.SetActive (true);
 				AllPlayerCarsParts [CurrentCount - 1].gameObject.SetActive (true);
 
@@ -353,13 +356,9 @@ public class CarSelManager : MonoBehaviour
 				if (PlayerPrefs.GetInt ("IsFirstInstDone") == 1) {
 						LevelSelobj.gameObject.SetActive (true);
 						CarSelObj.gameObject.SetActive (false);
-						// SelectedCar is set to the displayed car if at least one car from it up
-						// to car 12 is unlocked. The value written is always CurrentCount, never
-						// i.
-						for (int i = CurrentCount; i <= 12; i++) {
-								if (PlayerPrefs.GetInt ("Car" + i + "Unlocked") == 1) {
-										PlayerPrefs.SetInt ("SelectedCar", CurrentCount);
-								}
+						// SelectedCar is set to the displayed car only if that car is unlocked.
+						if (PlayerPrefs.GetInt ("Car" + CurrentCount + "Unlocked") == 1) {
+								PlayerPrefs.SetInt ("SelectedCar", CurrentCount);
 						}
 						Debug.Log ("SelectedCarNo" + PlayerPrefs.GetInt ("SelectedCar"));
 				} else if (PlayerPrefs.GetInt ("IsFirstInstDone") == 0) {
@@ -383,6 +382,7 @@ public class CarSelManager : MonoBehaviour
 				StoreObj.gameObject.SetActive (false);
 				MenuObj.gameObject.SetActive (false);
 				LevelSelobj.gameObject.SetActive (true);
+				CarSelObj.gameObject.SetActive (false);
 		}
 
 		void StoreBtnAction ()
@@ -390,6 +390,7 @@ public class CarSelManager : MonoBehaviour
 				StoreObj.gameObject.SetActive (true);
 				MenuObj.gameObject.SetActive (false);
 				LevelSelobj.gameObject.SetActive (false);
+				CarSelObj.gameObject.SetActive (false);
 		}
 
 		/// <summary>

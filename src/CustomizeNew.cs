@@ -185,14 +185,14 @@ public class CustomizeNew : MonoBehaviour
     }
 
     /// <summary>
-    /// This shows the car selection canvas and the store object together.
+    /// This shows the car selection canvas and hides the others.
     /// </summary>
     void SelectCarBtnAction()
     {
         CustomizeCanvas.gameObject.SetActive(false);
         LevelSelObj.gameObject.SetActive(false);
         CarSelCanvas.gameObject.SetActive(true); 
-        StoreObj.gameObject.SetActive(true);
+        StoreObj.gameObject.SetActive(false);
     }
 
     void StoreBtnAction()
@@ -499,7 +499,7 @@ public class CustomizeNew : MonoBehaviour
                 if(PlayerPrefs.GetInt("WhichModeColorSelected")==2)
                 {
                     Debug.Log("Car" + CarSelManager.Inst.CurrentCount +"Tyrecolor"+ i);
-                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "Tyrecolor" + i) == 0)
+                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "TyreColors" + i) == 0)
                     {
                         BuyPopup.gameObject.SetActive(true);
                         PlayerPrefs.SetInt("BuyingForCarBodyColor", 2);
@@ -558,7 +558,7 @@ public class CustomizeNew : MonoBehaviour
                             BuyPopupForColors.Inst.ColorImage.GetComponent<Image>().color = Player12CarBodyColours[i - 1].color;
                         }
                     }
-                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "Tyrecolor" + i) > 0)
+                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "TyreColors" + i) > 0)
                     {
                         PlayerPrefs.SetInt("TempForColorValue", i);
                         Debug.Log("Unlocked");
@@ -573,7 +573,7 @@ public class CustomizeNew : MonoBehaviour
                 if(PlayerPrefs.GetInt("WhichModeColorSelected")==3)
                 {
                     Debug.Log("Car" + CarSelManager.Inst.CurrentCount + "Glasscolor" + i);
-                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "Glasscolor" + i) == 0)
+                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "GlassColors" + i) == 0)
                     {
                         BuyPopup.gameObject.SetActive(true);
                         PlayerPrefs.SetInt("BuyingForCarBodyColor", 3);
@@ -628,7 +628,7 @@ public class CustomizeNew : MonoBehaviour
                             BuyPopupForColors.Inst.ColorImage.GetComponent<Image>().color = Player12CarBodyColours[i - 1].color;
                         }
                     }
-                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "Glasscolor" + i) > 0)
+                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "GlassColors" + i) > 0)
                     {
                         PlayerPrefs.SetInt("TempForColorValue", i);
                         Debug.Log("Unlocked");
@@ -641,7 +641,7 @@ public class CustomizeNew : MonoBehaviour
                 if (PlayerPrefs.GetInt("WhichModeColorSelected") == 4)
                 {
                     Debug.Log("Car" + CarSelManager.Inst.CurrentCount + "Driftcolor" + i);
-                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "Driftcolor" + i) == 0)
+                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "DriftColors" + i) == 0)
                     {
                         BuyPopup.gameObject.SetActive(true);
                         PlayerPrefs.SetInt("BuyingForCarBodyColor", 4);
@@ -696,7 +696,7 @@ public class CustomizeNew : MonoBehaviour
                             BuyPopupForColors.Inst.ColorImage.GetComponent<Image>().color = Player12CarBodyColours[i - 1].color;
                         }
                     }
-                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "Driftcolor" + i) > 0)
+                    if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "DriftColors" + i) > 0)
                     {
                         PlayerPrefs.SetInt("TempForColorValue", i);
                         Debug.Log("Unlocked");

@@ -253,6 +253,12 @@ public class GameManager : MonoBehaviour
                         Debug.Log("CallLevelFail");
                         PlayerCar.gameObject.GetComponent<RCC_CarControllerV3>().canControl = false;
                         PlayerPrefs.SetInt("LevelFailChecker", 1);
+                        if (BetterLuckObj)
+                        {
+                            BetterLuckObj.gameObject.SetActive(true);
+                        }
+                        LevelFailText.text = "out of time";
+                        Invoke("CallLevelFailPage", 2.5f);
                     }
 
                 }
@@ -490,6 +496,8 @@ public class GameManager : MonoBehaviour
             LevelsObj.gameObject.SetActive(false);
             // Needs Levelname to be numeric, or int.Parse throws.
             PlayerPrefs.SetInt("LevelNum", int.Parse(Levelname));
+            // The level's score is its drift points, as TotalDroftPoints shows them.
+            PlayerPrefs.SetInt("TempLevelScore", Mathf.RoundToInt(RCC_CarControllerV3.Inst.PresentDriftingpoints));
             if (PlayerPrefs.GetInt("LevelTemp" + Levelname) == 1)
             {
                 Application.LoadLevel("LevelComplete");

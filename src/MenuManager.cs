@@ -86,7 +86,7 @@ public class MenuManager : MonoBehaviour {
     void LevelBtnAction()
     {
         MenuObj.gameObject.SetActive(false);
-        SettingsObj.gameObject.SetActive(true);
+        LevelSelObj.gameObject.SetActive(true);
     }
     void StoreBtnAction()
     {

@@ -58,6 +58,15 @@ public class StoreManager : MonoBehaviour
         LevelSelObj.gameObject.SetActive(false);
         CarSelObj.gameObject.SetActive(true);
     }
+    void SettingsBtnAction()
+    {
+        SettingsObj.gameObject.SetActive(true);
+        MenuObj.gameObject.SetActive(false);
+        StoreObj.gameObject.SetActive(false);
+        LevelSelObj.gameObject.SetActive(false);
+        CarSelObj.gameObject.SetActive(false);
+    }
+
     void SelectLevelBtnAction()
     {
         SettingsObj.gameObject.SetActive(false);

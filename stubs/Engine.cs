@@ -40,7 +40,6 @@ namespace UnityEngine
             time = 0;
             Time.timeScale = 1f;
             Input.Clear();
-            PlayerPrefs.DeleteAll();
         }
 
         public static void AddScene(string name, Action builder) { scenes[name] = builder; }
@@ -164,7 +163,7 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Exceptions.Add(e.InnerException);
-                Debug.Log("Exception: " + e.InnerException);
+                Debug.Log("Exception in " + target.GetType().Name + "." + method + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
             }
         }
 
