@@ -122,6 +122,7 @@ public class Host
     /// <summary>What a UI button does: calls the button method of the active component of that class.</summary>
     void Click(string className, string argument)
     {
+        Engine.StartNew();
         MonoBehaviour target = Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>())
             .OfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == className && b.enabled);
         if (target == null)

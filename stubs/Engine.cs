@@ -173,11 +173,9 @@ namespace UnityEngine
                 .Where(b => b.enabled && b.awoken).ToList();
         }
 
-        /// <summary>One frame: Starts, Updates, LateUpdates, the invokes that fall due, then a pending scene load.</summary>
-        public static void Frame(float length)
+        /// <summary>Starts the behaviours that have not started yet; the host calls it before input reaches them.</summary>
+        public static void StartNew()
         {
-            Time.deltaTime = length * Time.timeScale;
-            time += Time.deltaTime;
             for (List<MonoBehaviour> fresh; (fresh = Running().Where(b => !b.started).ToList()).Count > 0;)
             {
                 foreach (MonoBehaviour b in fresh)
@@ -186,6 +184,14 @@ namespace UnityEngine
                     Call(b, "Start");
                 }
             }
+        }
+
+        /// <summary>One frame: Starts, Updates, LateUpdates, the invokes that fall due, then a pending scene load.</summary>
+        public static void Frame(float length)
+        {
+            Time.deltaTime = length * Time.timeScale;
+            time += Time.deltaTime;
+            StartNew();
             foreach (MonoBehaviour b in Running()) if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
             foreach (MonoBehaviour b in Running()) if (b.started && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
             foreach (Invocation i in invocations.Where(i => i.due <= time).OrderBy(i => i.due).ToList())
