@@ -115,6 +115,7 @@ public class MenuTests : GameTest
         Assert.False(click.isPlaying);
     }
 
+    /// <summary>The sign-in stand-in is never signed in and logs what it is asked.</summary>
     [Fact]
     public void AchievementsFollowTheUnlockedLevelsAndSignedOutShowsAskForSignIn()
     {
