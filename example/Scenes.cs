@@ -80,12 +80,6 @@ public static class Scenes
         return list;
     }
 
-    static T Trigger<T>(GameObject o) where T : Component, new()
-    {
-        o.AddComponent<Collider>();
-        return o.AddComponent<T>();
-    }
-
     static AudioSource Audio(string name, GameObject parent) { return Obj(name, parent).AddComponent<AudioSource>(); }
 
     /// <summary>A car with body, glass and four tyres painted by its CarColorChanger.</summary>
@@ -431,7 +425,8 @@ public static class Scenes
             foreach (GameObject pickup in Objs("TimePickup", 2, world, true))
             {
                 pickup.tag = "AddTime";
-                Trigger<AmountOfTimeToAdd>(pickup).TimeToAdd = 10;
+                pickup.AddComponent<Collider>();
+                pickup.AddComponent<AmountOfTimeToAdd>().TimeToAdd = 10;
             }
         }
 
