@@ -20,7 +20,7 @@ public class Host
         RestoreStatics();
         Engine.Reset();
         if (!relaunch) PlayerPrefs.DeleteAll();
-        Engine.Output = line => printed.AppendLine(line);
+        Engine.Output = Print;
         Scenes.Register();
         Engine.LoadScene("PreMenu");
     }
@@ -56,6 +56,11 @@ public class Host
     void Frames(float seconds)
     {
         for (int i = 0, n = (int)Math.Round(seconds / Step); i < n; i++) Engine.Frame(Step);
+    }
+
+    static IEnumerable<Component> ActiveComponents()
+    {
+        return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>());
     }
 
     /// <summary>The live object of that name, an active one first.</summary>
@@ -123,8 +128,7 @@ public class Host
     void Click(string className, string argument)
     {
         Engine.StartNew();
-        MonoBehaviour target = Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>())
-            .OfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == className && b.enabled);
+        MonoBehaviour target = ActiveComponents().OfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == className && b.enabled);
         if (target == null)
         {
             Print("no active " + className);
@@ -163,7 +167,7 @@ public class Host
     {
         Print("scene: " + Application.loadedLevelName);
         Print("panels: " + string.Join(", ", Scenes.Panels.Where(o => o.activeInHierarchy).Select(o => o.name)));
-        foreach (Text text in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>()).OfType<Text>())
+        foreach (Text text in ActiveComponents().OfType<Text>())
         {
             if (text.enabled) Print(text.name + ": " + text.text);
         }

@@ -10,6 +10,9 @@ using Xunit;
 
 public abstract class GameTest : IDisposable
 {
+    /// <summary>From past the start line round to it again, where the lap count goes up.</summary>
+    protected static readonly string[] NextLap = { "enter CheckPoint2", "enter CheckPoint3", "enter CheckPoint4", "enter CheckPoint1" };
+
     protected Host Game = new Host();
     protected string Log = "";
 

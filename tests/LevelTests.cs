@@ -194,14 +194,13 @@ public class LevelTests : GameTest
     public void EliminationStopsTheLastCarsAndTheFirstWins()
     {
         StartLevel(4);
-        string[] lap = { "enter CheckPoint2", "enter CheckPoint3", "enter CheckPoint4", "enter CheckPoint1" };
         Play("enter CheckPoint1");
-        Play(lap);
+        Play(NextLap);
         Assert.Contains("the car can't move", Play("drive AICar3 1"));
         Play("drive AICar2 1", "wait 0.3");
-        Play(lap);
+        Play(NextLap);
         Assert.Contains("the car can't move", Play("drive AICar1 1"));
-        Play(lap);
+        Play(NextLap);
         Assert.Contains("the car can't move", Play("drive AICar2 1"));
         Play("enter CheckPoint2", "enter CheckPoint3");
         Assert.False(On("Finish"));

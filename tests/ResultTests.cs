@@ -76,8 +76,7 @@ public class ResultTests : GameTest
         WaitFor("Level36");
         Play("wait 4");
         Play("enter CheckPoint1");
-        string[] lap = { "enter CheckPoint2", "enter CheckPoint3", "enter CheckPoint4", "enter CheckPoint1" };
-        for (int l = 0; l < 3; l++) Play(lap);
+        for (int l = 0; l < 3; l++) Play(NextLap);
         Play("enter CheckPoint2", "enter CheckPoint3", "enter CheckPoint4", "enter Finish", "wait 3");
         Assert.True(On("RewardObj"));
         Assert.Equal("36", Pref("UnlockedLevels"));
