@@ -171,5 +171,15 @@ public class Host
         {
             if (text.enabled) Print(text.name + ": " + text.text);
         }
+        foreach (CarColorChanger car in ActiveComponents().OfType<CarColorChanger>())
+        {
+            GameObject[] parts = { car.Body, car.Glass, car.Tyre1, car.Tyre2, car.Tyre3, car.Tyre4 };
+            Print(car.name + ": " + string.Join(" ", parts.Select(p => p.GetComponent<MeshRenderer>().material).Select(m => m ? m.name : "(none)")));
+        }
+        foreach (OrbitCamera orbit in ActiveComponents().OfType<OrbitCamera>())
+        {
+            float yaw = orbit.transform.rotation.eulerAngles.y;
+            Print("camera: " + Mathf.RoundToInt(yaw > 180 ? yaw - 360 : yaw));
+        }
     }
 }

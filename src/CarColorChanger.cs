@@ -32,8 +32,8 @@ public class CarColorChanger : MonoBehaviour {
 	public bool IsPlayer12;
 
 	/// <summary>
-	/// Set in Start. With several cars in a scene it points at whichever started last, so a call
-	/// through Inst repaints only that one car.
+	/// Set in Start, and by CarSelManager's Next and Prev to the car they show, so a call through
+	/// Inst repaints the car on show.
 	/// </summary>
 	public static CarColorChanger Inst;
 

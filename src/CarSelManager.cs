@@ -481,6 +481,7 @@ public class CarSelManager : MonoBehaviour
 						}
 						AllPlayerCars [CurrentCount - 1].gameObject.SetActive (true);
 						AllPlayerCarsParts [CurrentCount - 1].gameObject.SetActive (true);
+						CarColorChanger.Inst = AllPlayerCars [CurrentCount - 1].GetComponent<CarColorChanger> ();
 				}
 		if (ClickedButton == "Prev") {
 						if (SoundController.Static) {
@@ -497,6 +498,7 @@ public class CarSelManager : MonoBehaviour
 						}
 						AllPlayerCars [CurrentCount - 1].gameObject.SetActive (true);
 						AllPlayerCarsParts [CurrentCount - 1].gameObject.SetActive (true);
+						CarColorChanger.Inst = AllPlayerCars [CurrentCount - 1].GetComponent<CarColorChanger> ();
 				}
 
 		// Part buttons send their type name plus a car number. Only the name for the car on

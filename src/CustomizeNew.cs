@@ -41,12 +41,12 @@ public class CustomizeNew : MonoBehaviour
     public Sprite[] UnSelectedImage;
     public GameObject[] OriginalImges;
     /// <summary>
-    /// This is set in Start, so it is not available to other scripts before this object has
-    /// started.
+    /// This is set in OnEnable, so it is not available to other scripts before this screen has
+    /// first opened.
     /// </summary>
     public static CustomizeNew Inst;
     /// <summary>
-    /// Start overwrites any inspector value with 12.
+    /// OnEnable overwrites any inspector value with 12.
     /// </summary>
     public int TotalColorsForCar;
 
@@ -58,7 +58,8 @@ public class CustomizeNew : MonoBehaviour
 
     public Text TotalScroreAvailable;
     public Text MissionCountText;
-    void Start()
+    // Runs each time the screen opens, so it shows the car on show at that moment.
+    void OnEnable()
     {
 
         if (!PlayerPrefs.HasKey("TempForLockAll"))
@@ -79,7 +80,11 @@ public class CustomizeNew : MonoBehaviour
         // may depend on CustomizeNew.Inst.
         Inst = this;
         // CarSelManager.Inst.CurrentCount is a 1-based car number, so car 1 shows
-        // Playercarcolors[0]. CarSelManager must already be initialised when this Start runs.
+        // Playercarcolors[0]. CarSelManager must already be initialised when this screen opens.
+        for (int i = 0; i < Playercarcolors.Length; i++)
+        {
+            Playercarcolors[i].gameObject.SetActive(false);
+        }
         Playercarcolors[CarSelManager.Inst.CurrentCount - 1].gameObject.SetActive(true);
 
         
@@ -122,7 +127,7 @@ public class CustomizeNew : MonoBehaviour
             OriginalImges[i].gameObject.GetComponent<Image>().sprite = UnSelectedImage[i];
         }
         OriginalImges[0].gameObject.GetComponent<Image>().sprite = SelectedImage[0];
-        // Start always opens on the body tab, so the check below always passes and the body locks
+        // Each opening starts on the body tab, so the check below always passes and the body locks
         // are shown first.
         PlayerPrefs.SetInt("WhichModeColorSelected", 1);
         if (PlayerPrefs.GetInt("WhichModeColorSelected") == 1)
@@ -132,7 +137,7 @@ public class CustomizeNew : MonoBehaviour
             // Colour number i drives lock slot i-1. For example, i = 3 reads "UnlockedCar" + car +
             // "BodyColors3" and toggles PlayerColorLocks[2]. The loop starts at colour 1 to match
             // the 1-based key suffixes written by LockAll.
-            for (int i = 1; i < PlayerColorLocks.Length; i++)
+            for (int i = 1; i <= PlayerColorLocks.Length; i++)
             {
                 // A stored 0 means locked and 1 means unlocked. Any other value leaves the lock
                 // object as it was.
@@ -287,9 +292,9 @@ public class CustomizeNew : MonoBehaviour
 
 
 
-            // The lock refresh uses the same rule as Start, but with the body keys for the current
+            // The lock refresh uses the same rule as OnEnable, with the body keys for the current
             // car.
-            for (int i = 1; i < PlayerColorLocks.Length; i++)
+            for (int i = 1; i <= PlayerColorLocks.Length; i++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "BodyColors" + i) == 0)
                 {
@@ -319,7 +324,7 @@ public class CustomizeNew : MonoBehaviour
 
 
             // The tyre tab reads keys ending in "TyreColors" + i, the form written by LockAll.
-            for (int i = 1; i < PlayerColorLocks.Length; i++)
+            for (int i = 1; i <= PlayerColorLocks.Length; i++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "TyreColors" + i) == 0)
                 {
@@ -349,7 +354,7 @@ public class CustomizeNew : MonoBehaviour
 
 
             // The glass tab reads keys ending in "GlassColors" + i.
-            for (int i = 1; i < PlayerColorLocks.Length; i++)
+            for (int i = 1; i <= PlayerColorLocks.Length; i++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "GlassColors" + i) == 0)
                 {
@@ -378,7 +383,7 @@ public class CustomizeNew : MonoBehaviour
             OriginalImges[3].gameObject.GetComponent<Image>().sprite = SelectedImage[3];
 
             // The drift tab reads keys ending in "DriftColors" + i.
-            for (int i = 1; i < PlayerColorLocks.Length; i++)
+            for (int i = 1; i <= PlayerColorLocks.Length; i++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "DriftColors" + i) == 0)
                 {
@@ -812,7 +817,7 @@ public class CustomizeNew : MonoBehaviour
                 PlayerPrefs.SetInt("PlayerCar" + i+ "GlassSelectedColor", 1);
             }
 
-            // This needs CarColorChanger.Inst to exist during the first Start, so CarColorChanger
+            // This needs CarColorChanger.Inst to exist when the screen first opens, so CarColorChanger
             // must initialise before this screen.
             CarColorChanger.Inst.UpdateCarBodyColors();
         }

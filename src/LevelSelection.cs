@@ -34,8 +34,7 @@ public class LevelSelection : MonoBehaviour
 	public Sprite[] ModesUnselected,Modesselected;
 	void Start()
 	{
-		// These are reset on every start, so the mode screen shows first and Continue plays level
-		// 1 until a level is picked.
+		// These are reset on every start, so the mode screen shows first.
 		PlayerPrefs.SetInt ("WhichModeSelected", 1);
 		PlayerPrefs.SetInt ("ClickedLevel", 1);
 		PlayerPrefs.SetInt ("IsModeSelected", 1);
@@ -384,6 +383,8 @@ public class LevelSelection : MonoBehaviour
             {
                 SoundController.Static.ButtonSound1Fun();
             }
+            // Continue plays the newest unlocked level, as LevelComplete's Next does.
+            PlayerPrefs.SetInt ("ClickedLevel", PlayerPrefs.GetInt ("UnlockedLevels"));
             Invoke ("CallLoading", 0.5f);
 		}
 

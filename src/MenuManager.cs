@@ -62,8 +62,9 @@ public class MenuManager : MonoBehaviour {
     // Update is called once per frame
     void Update ()
     {
-	    // The Android back button also raises Escape. It swaps the menu for the exit page.
-	    if(Input.GetKeyDown(KeyCode.Escape))
+	    // The Android back button also raises Escape. On the main panel it swaps the menu for the
+	    // exit page; the other panels take their own back step.
+	    if(Input.GetKeyDown(KeyCode.Escape) && MenuObj1.gameObject.activeInHierarchy)
         {
             MenuObj1.gameObject.SetActive(false);
             ExitPageObj.gameObject.SetActive(true);
@@ -71,6 +72,7 @@ public class MenuManager : MonoBehaviour {
 
         // Refreshed every frame so score changes stored elsewhere show without extra calls.
         TotalScroreAvailable.text = PlayerPrefs.GetInt("TotalScore").ToString();
+        MissionCountText.text = PlayerPrefs.GetInt("UnlockedLevels").ToString();
 
 	}
     void PlayBtnAction()

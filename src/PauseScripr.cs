@@ -51,6 +51,7 @@ public class PauseScripr : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
+        TotalScroreAvailable.text = PlayerPrefs.GetInt("TotalScore").ToString();
         // Reapplied every frame from PlayerPrefs: 1 uses the accelerometer, 2 neither input, 3 the
         // steering wheel. Any other stored value leaves the settings and buttons as they were.
         if(PlayerPrefs.GetInt("SelectedControlType") == 1)
@@ -124,8 +125,8 @@ public class PauseScripr : MonoBehaviour {
         {
             Debug.Log("Music");
             // MusicBool is cleared inside the first branch so the check below fails in the same
-            // call. Without it one click would flip the value twice. It also blocks further
-            // toggles until MakeMusicTrue runs half a second later.
+            // call. Without it one click would flip the value twice. It is set back at the end of
+            // the click, since game time may be stopped here and an Invoke would wait for Resume.
             if (PlayerPrefs.GetInt("MusicBool") == 0 && MusicBool == true)
             {
 
@@ -159,6 +160,7 @@ public class PauseScripr : MonoBehaviour {
                 MusicOn.gameObject.SetActive(true);
 
             }
+            MusicBool = true;
 
 
 
@@ -167,7 +169,7 @@ public class PauseScripr : MonoBehaviour {
         if (ClickedButton == "SoundBtn")
         {
             Debug.Log("Sound");
-            // Same guard as the music toggle, reset by MakeSoundTrue.
+            // Same guard as the music toggle, set back at the end of the click.
             if (PlayerPrefs.GetInt("SoundBool") == 0 && SoundBool == true)
             {
 
@@ -192,6 +194,7 @@ public class PauseScripr : MonoBehaviour {
                 SoundOff.gameObject.SetActive(false);
                 SoundOn.gameObject.SetActive(true);
             }
+            SoundBool = true;
 
         }
         if (ClickedButton == "Resume")

@@ -44,7 +44,7 @@ namespace UnityEngine
 
         public static void AddScene(string name, Action builder) { scenes[name] = builder; }
 
-        /// <summary>Destroys every object not kept, then builds the scene; Awakes wait for the whole build.</summary>
+        /// <summary>Destroys every object not kept, then builds the scene; Awakes and OnEnables wait for the whole build.</summary>
         public static void LoadScene(string name)
         {
             foreach (GameObject o in Objects.Where(o => o.transform.parent == null && !kept.Contains(o)).ToList()) Destroy(o);
@@ -80,11 +80,25 @@ namespace UnityEngine
             if (building || !o.activeInHierarchy) return;
             foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
             {
-                if (b.awoken) continue;
-                b.awoken = true;
-                Call(b, "Awake");
+                if (!b.awoken)
+                {
+                    b.awoken = true;
+                    Call(b, "Awake");
+                }
+                if (b.enabled && !b.onEnabled)
+                {
+                    b.onEnabled = true;
+                    Call(b, "OnEnable");
+                }
             }
             foreach (Transform child in o.transform.children.ToList()) Awaken(child.gameObject);
+        }
+
+        /// <summary>An object switched off: its behaviours get OnEnable again when it is next on.</summary>
+        internal static void Disable(GameObject o)
+        {
+            foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>()) b.onEnabled = false;
+            foreach (Transform child in o.transform.children) Disable(child.gameObject);
         }
 
         internal static GameObject Clone(GameObject original)
@@ -131,7 +145,7 @@ namespace UnityEngine
             {
                 Component cc = (Component)c.ShallowCopy();
                 cc.gameObject = copy;
-                if (cc is MonoBehaviour) ((MonoBehaviour)cc).awoken = ((MonoBehaviour)cc).started = false;
+                if (cc is MonoBehaviour) ((MonoBehaviour)cc).awoken = ((MonoBehaviour)cc).started = ((MonoBehaviour)cc).onEnabled = false;
                 copy.components.Add(cc);
                 map[c] = cc;
             }

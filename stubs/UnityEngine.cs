@@ -62,6 +62,7 @@ namespace UnityEngine
         {
             active = value;
             if (value && activeInHierarchy) Engine.Awaken(this);
+            if (!value) Engine.Disable(this);
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
@@ -107,7 +108,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken, started;
+        internal bool awoken, started, onEnabled;
 
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }

@@ -97,7 +97,7 @@ public class CarTests : GameTest
     public void CustomisationAppliesOwnedColoursAndSellsLockedOnes()
     {
         ToCarSelection();
-        Play("click CarSelManager Customize", "wait 0.1");
+        Play("click CarSelManager Next", "click CarSelManager Prev", "click CarSelManager Customize", "wait 0.1");
         Assert.True(On("CustomizeObj"));
         Assert.False(On("ColorLock1"));
         Assert.True(On("ColorLock2"));
@@ -117,7 +117,7 @@ public class CarTests : GameTest
         Assert.Equal("Tyre1", MaterialOf("Car1", "Tyre1"));
         Play("click CustomizeNew Carcolor3");
         Assert.False(On("ColorBuyPopup"));
-        Assert.Equal("Tyre3", MaterialOf("Car1", "Tyre1"));
+        Assert.Contains("Car1: Body1 Glass1 Tyre3 Tyre3 Tyre3 Tyre3", Play("show"));
 
         foreach (string tab in new[] { "Body", "Glass", "Drift" })
         {
@@ -126,11 +126,20 @@ public class CarTests : GameTest
             Assert.Equal("1", Pref("PlayerCar1" + tab + "SelectedColor"));
             Assert.Equal("1", Pref("UnlockedCar1" + tab + "Colors2"));
         }
+        Play("click CustomizeNew Body", "click CustomizeNew Carcolor12", "click BuyPopupForColors Buy", "click CustomizeNew Tyre");
+        Assert.True(On("ColorLock12"));
 
         Play("click CustomizeNew SelectCar", "wait 1");
         Assert.True(On("CarSelObj"));
         Assert.False(On("StoreObj"));
         Assert.False(On("CustomizeObj"));
+
+        // Another car: its own swatches, on the Body tab with its locks.
+        Play("click CarSelManager Next", "click CarSelManager Customize", "wait 0.1");
+        Assert.True(On("Swatches2"));
+        Assert.False(On("Swatches1"));
+        Assert.Equal("TabSelected1", Host.Named("BodyTab").GetComponent<Image>().sprite.name);
+        Assert.True(On("ColorLock3"));
     }
 
     [Fact]
@@ -161,8 +170,8 @@ public class CarTests : GameTest
         Play("wait 0.2");
         Assert.True(Yaw() > turned);
         Play("drag 100 360 1200 360", "wait 1");
-        Assert.Equal(65f, Yaw(), 1);
+        Assert.Contains("camera: 65", Play("show"));
         Play("drag 1200 360 100 360", "drag 1200 360 100 360", "wait 1");
-        Assert.Equal(-15f, Yaw(), 1);
+        Assert.Contains("camera: -15", Play("show"));
     }
 }

@@ -40,9 +40,8 @@ public class LevelTests : GameTest
         Assert.False(On("LevelLock36"));
         Play("click LevelSelection LevelsBack", "wait 1", "click LevelSelection Winter", "wait 1");
         Assert.True(On("WinterLevels"));
-        Play("click LevelSelection Level15", "wait 1");
-        Assert.Equal("Level15", Loading.LevelToLoad);
-        Play("click LevelSelection Continue");
+        Play("click LevelSelection Continue", "wait 1");
+        Assert.Equal("Level36", Loading.LevelToLoad);
     }
 
     [Fact]
@@ -54,7 +53,7 @@ public class LevelTests : GameTest
         WaitFor("Level1");
         Play("wait 0.1");
         Assert.True(On("Three"));
-        Assert.Equal("Body3", MaterialOf("Car1", "Body"));
+        Assert.Contains("Car1: Body3 Glass1 Tyre1 Tyre1 Tyre1 Tyre1", Play("show"));
         Assert.Contains("the car can't move", Play("enter CheckPoint1"));
         Assert.Single(Regex.Matches(Log, "CombineMeshes"));
         for (int i = 1; i <= 8; i++) Assert.Equal("WrongwayTrig", Host.Named(i.ToString()).tag);
@@ -246,10 +245,15 @@ public class LevelTests : GameTest
         string timeLeft = TextOf("TimeLeft");
         Play("wait 2");
         Assert.Equal(timeLeft, TextOf("TimeLeft"));
-        Play("click PauseScripr Control3", "click PauseScripr MusicBtn");
+        Play("click PauseScripr Control3", "click PauseScripr MusicBtn", "click PauseScripr SoundBtn");
         Assert.True(RCC_Settings.Instance.useSteeringWheelForSteering);
         Assert.Equal("0", Pref("MusicBool"));
+        Assert.Equal("0", Pref("SoundBool"));
         Assert.False(Host.Named("RaceMusic").GetComponent<AudioSource>().isPlaying);
+        Play("wait 1", "click PauseScripr MusicBtn", "click PauseScripr SoundBtn");
+        Assert.Equal("1", Pref("MusicBool"));
+        Assert.Equal("1", Pref("SoundBool"));
+        Assert.Equal("0", TextOf("PauseCoins"));
         Play("click PauseScripr Resume", "wait 1");
         Assert.False(On("PauseCanvas"));
         Assert.True(On("Map"));

@@ -44,9 +44,12 @@ public class MenuTests : GameTest
             Play("click MenuManager " + pair[0], "wait 1");
             Assert.True(On(pair[1]), pair[0]);
             Assert.False(On("MenuObj"), pair[0]);
+            Play("key Escape", "wait 1");
+            Assert.False(On("ExitPageObj"), pair[0]);
         }
         Game = new Host();
         ToMenu();
+        Assert.Equal("0", TextOf("MenuMissions"));
         Play("click MenuManager MenuAchievements", "click MenuManager MenuLeaderBoard", "click MenuManager MenuMoreGames");
         Assert.True(GameConfigs2015.ShowAchievementsOnSignIn);
         Assert.True(GameConfigs2015.ShowLeaderBoardsOnSignIn);
