@@ -133,7 +133,6 @@ public class PauseScripr : MonoBehaviour {
                 Debug.Log("On");
                 PlayerPrefs.SetInt("MusicBool", 1);
                 MusicBool = false;
-                Invoke("MakeMusicTrue", 0.5f);
                 MusicOff.gameObject.SetActive(true);
                 MusicOn.gameObject.SetActive(false);
 
@@ -155,7 +154,6 @@ public class PauseScripr : MonoBehaviour {
                 }
                 PlayerPrefs.SetInt("MusicBool", 0);
                 MusicBool = false;
-                Invoke("MakeMusicTrue", 0.5f);
                 MusicOff.gameObject.SetActive(false);
                 MusicOn.gameObject.SetActive(true);
 
@@ -176,7 +174,6 @@ public class PauseScripr : MonoBehaviour {
                 Debug.Log("Off");
                 PlayerPrefs.SetInt("SoundBool", 1);
                 SoundBool = false;
-                Invoke("MakeSoundTrue", 0.5f);
                 SoundOff.gameObject.SetActive(true);
                 SoundOn.gameObject.SetActive(false);
 
@@ -190,7 +187,6 @@ public class PauseScripr : MonoBehaviour {
                 Debug.Log("On");
                 PlayerPrefs.SetInt("SoundBool", 0);
                 SoundBool = false;
-                Invoke("MakeSoundTrue", 0.5f);
                 SoundOff.gameObject.SetActive(false);
                 SoundOn.gameObject.SetActive(true);
             }
@@ -254,13 +250,5 @@ public class PauseScripr : MonoBehaviour {
         {
             Application.OpenURL("market://details?id=com.example.racinggame");
         }
-    }
-    void MakeMusicTrue()
-    {
-        MusicBool = true;
-    }
-    void MakeSoundTrue()
-    {
-        SoundBool = true;
     }
 }
