@@ -63,8 +63,8 @@ public class CustomizePage : MonoBehaviour
     /// <summary>
     /// Lock overlays for car 1. Element b - 1 covers colour slot b. The same overlay objects serve
     /// all four categories, and each tab click rewrites them from that category's keys. Every
-    /// overlay loop runs b from 1 to Car1LockImages.Length - 1, so Car1LockImages sets the range
-    /// for every car. The other cars' arrays need at least Car1LockImages.Length - 1 entries, or
+    /// overlay loop runs b from 1 to Car1LockImages.Length, so Car1LockImages sets the range
+    /// for every car. The other cars' arrays need at least Car1LockImages.Length entries, or
     /// indexing them throws.
     /// </summary>
     public GameObject[] Car1LockImages;
@@ -119,7 +119,7 @@ public class CustomizePage : MonoBehaviour
 
         // Slot numbers start at 1 to match the saved keys, and the overlay index is b - 1. For
         // example, b = 1 toggles element 0 for key "...BodyColors1".
-        for (int b = 1; b < Car1LockImages.Length; b++)
+        for (int b = 1; b <= Car1LockImages.Length; b++)
         {
             // Only stored values of exactly 0 or 1 change an overlay. Any other stored value
             // leaves the overlay as it was in the scene.
@@ -302,9 +302,9 @@ public class CustomizePage : MonoBehaviour
             }
             OriginalImges[0].gameObject.GetComponent<Image>().sprite = SelectedImage[0];
 
-            for (int b = 1; b < Car1LockImages.Length; b++)
+            for (int b = 1; b <= Car1LockImages.Length; b++)
             {
-                if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "BodyColors" + b + 1) == 0)
+                if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "BodyColors" + b) == 0)
                 {
                     if (CarSelManager.Inst.CurrentCount == 1)
                     {
@@ -377,7 +377,7 @@ public class CustomizePage : MonoBehaviour
                         Car12LockImages[b - 1].gameObject.SetActive(true);
                     }
                 }
-                if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "BodyColors" + b + 1) == 1)
+                if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "BodyColors" + b) == 1)
                 {
                     if (CarSelManager.Inst.CurrentCount == 1)
                     {
@@ -464,7 +464,7 @@ public class CustomizePage : MonoBehaviour
             OriginalImges[1].gameObject.GetComponent<Image>().sprite = SelectedImage[1];
 
             // Same slot range and b - 1 overlay mapping as the body refresh.
-            for (int b = 1; b < Car1LockImages.Length; b++)
+            for (int b = 1; b <= Car1LockImages.Length; b++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "TyreColors" + b ) == 0)
                 {
@@ -624,7 +624,7 @@ public class CustomizePage : MonoBehaviour
             // Index 2 must stay the Glass tab in all three tab arrays.
             OriginalImges[2].gameObject.GetComponent<Image>().sprite = SelectedImage[2];
 
-            for (int b = 1; b < Car1LockImages.Length; b++)
+            for (int b = 1; b <= Car1LockImages.Length; b++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "GlassColors" + b ) == 0)
                 {
@@ -784,7 +784,7 @@ public class CustomizePage : MonoBehaviour
             // Index 3 must stay the Drift tab in all three tab arrays.
             OriginalImges[3].gameObject.GetComponent<Image>().sprite = SelectedImage[3];
 
-            for (int b = 1; b < Car1LockImages.Length; b++)
+            for (int b = 1; b <= Car1LockImages.Length; b++)
             {
                 if (PlayerPrefs.GetInt("UnlockedCar" + CarSelManager.Inst.CurrentCount + "DriftColors" + b ) == 0)
                 {

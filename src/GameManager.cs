@@ -223,15 +223,17 @@ public class GameManager : MonoBehaviour
                 MapObj.gameObject.SetActive(false);
             }
 			
+            // Stops game time as the Pause button does; Resume sets it back.
+            Time.timeScale = 0;
         }
         // Win and lose here depend on the "LevelCompleteChecker" and "LevelFailChecker" prefs,
         // which this class reads but does not set to complete.
         if (IsDriftingLevel)
         {
-            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
-                // MyTime only counts while the level is not complete; revtime is derived from it
-                // in displayTime.
+                // MyTime only counts from Go while the level is not complete; revtime is derived
+                // from it in displayTime.
                 MyTime += Time.deltaTime;
             }
         
@@ -338,7 +340,7 @@ public class GameManager : MonoBehaviour
 
                 }
             }
-            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
                 MyTime += Time.deltaTime;
             }
@@ -357,12 +359,23 @@ public class GameManager : MonoBehaviour
                         }
                         Invoke("CallRewardPage", 2.5f);
                     }
+                    else
+                    {
+                        Debug.Log("CallLevelFail");
+                        PlayerPrefs.SetInt("LevelFailChecker", 1);
+                        if (BetterLuckObj)
+                        {
+                            BetterLuckObj.gameObject.SetActive(true);
+                        }
+                        LevelFailText.text = "better luck next time";
+                        Invoke("CallLevelFailPage", 2.5f);
+                    }
                 }
             }
         }
         if (IsOneVersOneLevel)
         {
-            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
                 MyTime += Time.deltaTime;
             }
@@ -442,7 +455,7 @@ public class GameManager : MonoBehaviour
                 }
                 PlayerCar.gameObject.GetComponent<RCC_CarControllerV3>().canControl = false;
             }
-            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
                 MyTime += Time.deltaTime;
             }

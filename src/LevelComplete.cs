@@ -81,8 +81,8 @@ public class LevelComplete : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Whichever branch runs, the last three lines always load "Level" plus "UnlockedLevels", so
-    /// that scene load comes last.
+    /// Loads "Level" plus "UnlockedLevels" through Loading, or the menu when the newest unlocked
+    /// level falls outside the ranges below (1, 13, 25 and above 30).
     /// </summary>
     void NextBtnAction()
     {
@@ -114,8 +114,9 @@ public class LevelComplete : MonoBehaviour {
             Loading.LevelToLoad = "Menu";
             Application.LoadLevel("Loading");
             Debug.Log("MenuSelectCar");
+            return;
         }
-        // Loads the highest unlocked level even when the branches above chose the menu.
+        // The level branches above end here and load the highest unlocked level once more.
         PlayerPrefs.SetInt("ClickedLevel", PlayerPrefs.GetInt("UnlockedLevels"));
         Loading.LevelToLoad = "Level" + PlayerPrefs.GetInt("UnlockedLevels").ToString();
         Application.LoadLevel("Loading");

@@ -121,13 +121,13 @@ public class LevelSelection : MonoBehaviour
 		PlayerPrefs.SetInt ("WhichModeSelected", 1);
 		ModeSelObj.gameObject.SetActive (false);
 		SummerLevels.gameObject.SetActive (true);
-		// Picks the page of the newest unlocked level: up to 6 page one, 7-12 page two.
+		// Picks the page of the newest unlocked level: up to 6 page one, from 7 page two.
 		if (PlayerPrefs.GetInt ("UnlockedLevels") <= 6) {
 			NextBtn.gameObject.SetActive (true);
 			PrevBtn.gameObject.SetActive (false);
 			SummerLevelPart1.gameObject.SetActive (true);
 		}
-		if (PlayerPrefs.GetInt ("UnlockedLevels") > 6 && PlayerPrefs.GetInt ("UnlockedLevels") <= 12) {
+		if (PlayerPrefs.GetInt ("UnlockedLevels") > 6) {
 
 			NextBtn.gameObject.SetActive (false);
 			PrevBtn.gameObject.SetActive (true);
@@ -149,7 +149,7 @@ public class LevelSelection : MonoBehaviour
 			PrevBtn.gameObject.SetActive (false);
 			WinterLevelsPart1.gameObject.SetActive (true);
 		}
-		if (PlayerPrefs.GetInt ("UnlockedLevels") > 18 && PlayerPrefs.GetInt ("UnlockedLevels") <= 24) {
+		if (PlayerPrefs.GetInt ("UnlockedLevels") > 18) {
 
 			NextBtn.gameObject.SetActive (false);
 			PrevBtn.gameObject.SetActive (true);
@@ -216,7 +216,7 @@ public class LevelSelection : MonoBehaviour
 	{
 		if(ClickedButton=="Rate")
 		{
-            Application.OpenURL("market://details?id=com.Train.SimulutorFunGames");
+            Application.OpenURL("market://details?id=com.example.thisgame");
 		}
 
 		if(ClickedButton=="MenuMoreGames")

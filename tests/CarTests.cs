@@ -133,9 +133,11 @@ public class CarTests : GameTest
         Assert.True(On("CarSelObj"));
         Assert.False(On("StoreObj"));
         Assert.False(On("CustomizeObj"));
+        Play("click CarSelManager Customize", "wait 0.1");
+        Assert.False(On("ColorLock12"));
 
         // Another car: its own swatches, on the Body tab with its locks.
-        Play("click CarSelManager Next", "click CarSelManager Customize", "wait 0.1");
+        Play("click CustomizeNew SelectCar", "wait 1", "click CarSelManager Next", "click CarSelManager Customize", "wait 0.1");
         Assert.True(On("Swatches2"));
         Assert.False(On("Swatches1"));
         Assert.Equal("TabSelected1", Host.Named("BodyTab").GetComponent<Image>().sprite.name);

@@ -39,7 +39,11 @@ public class LevelTests : GameTest
         Assert.True(On("RainyPage2"));
         Assert.False(On("LevelLock36"));
         Play("click LevelSelection LevelsBack", "wait 1", "click LevelSelection Winter", "wait 1");
-        Assert.True(On("WinterLevels"));
+        Assert.True(On("WinterPage2"));
+        Assert.True(On("LevelPrevBtn"));
+        Play("click LevelSelection LevelsBack", "wait 1", "click LevelSelection Summer", "wait 1");
+        Assert.True(On("SummerPage2"));
+        Assert.True(On("LevelPrevBtn"));
         Play("click LevelSelection Continue", "wait 1");
         Assert.Equal("Level36", Loading.LevelToLoad);
     }
@@ -110,7 +114,7 @@ public class LevelTests : GameTest
     public void DriftLevelFailsWhenTheTimeRunsOut()
     {
         StartLevel1();
-        Play("wait 56");
+        Play("wait 59");
         Assert.True(On("BetterLuck"));
         Assert.Equal("out of time", TextOf("LevelFailText"));
         Assert.False(RCC_CarControllerV3.Inst.canControl);
@@ -141,10 +145,15 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TimeLevelFailsOutOfTime()
+    public void TimeLevelFailsWithTooFewPointsOrOutOfTime()
     {
         StartLevel2();
-        Play("wait 56");
+        Play("enter Finish", "wait 1");
+        Assert.Equal("better luck next time", TextOf("LevelFailText"));
+        WaitFor("LevelFail");
+        Play("click LevelFail Replay");
+        WaitFor("Level2");
+        Play("wait 63");
         Assert.Equal("out of time", TextOf("LevelFailText"));
         WaitFor("LevelFail");
     }
@@ -261,6 +270,9 @@ public class LevelTests : GameTest
 
         Play("key Escape");
         Assert.True(On("PauseCanvas"));
+        timeLeft = TextOf("TimeLeft");
+        Play("wait 2");
+        Assert.Equal(timeLeft, TextOf("TimeLeft"));
         Play("click PauseScripr Restart", "wait 0.1");
         Assert.Equal("Level1", Scene);
         Assert.True(On("Three"));

@@ -80,5 +80,7 @@ public class ResultTests : GameTest
         Play("enter CheckPoint2", "enter CheckPoint3", "enter CheckPoint4", "enter Finish", "wait 3");
         Assert.True(On("RewardObj"));
         Assert.Equal("36", Pref("UnlockedLevels"));
+        Play("click LevelComplete Next");
+        WaitFor("Menu");
     }
 }
