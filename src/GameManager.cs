@@ -139,6 +139,8 @@ public class GameManager : MonoBehaviour
         {
             GoObj.gameObject.SetActive(true);
             StartGame = true;
+            // The race time counts from Go, not from the countdown.
+            MyTime = 0;
             if (IsOneVersOneLevel)
             {
                 for (int a = 0; a < AiVehicles.Length; a++)
@@ -230,10 +232,10 @@ public class GameManager : MonoBehaviour
         // which this class reads but does not set to complete.
         if (IsDriftingLevel)
         {
-            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
-                // MyTime only counts from Go while the level is not complete; revtime is derived
-                // from it in displayTime.
+                // MyTime only counts while the level is not complete; revtime is derived from it
+                // in displayTime.
                 MyTime += Time.deltaTime;
             }
         
@@ -340,7 +342,7 @@ public class GameManager : MonoBehaviour
 
                 }
             }
-            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
                 MyTime += Time.deltaTime;
             }
@@ -375,7 +377,7 @@ public class GameManager : MonoBehaviour
         }
         if (IsOneVersOneLevel)
         {
-            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
                 MyTime += Time.deltaTime;
             }
@@ -455,7 +457,7 @@ public class GameManager : MonoBehaviour
                 }
                 PlayerCar.gameObject.GetComponent<RCC_CarControllerV3>().canControl = false;
             }
-            if (StartGame && PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
+            if (PlayerPrefs.GetInt("LevelCompleteChecker") == 0)
             {
                 MyTime += Time.deltaTime;
             }
