@@ -18,11 +18,9 @@ public class OrbitCamera : MonoBehaviour {
 	float x;
 	float y;
 	public bool Scroller;
-	Vector3 tempLook;
 
 	public Vector3 IniialValue = new Vector3 (0, 0, 0);
 	public Vector3 DiffValue = new Vector3 (0, 0, 0);
-	Vector3 temp;
 	public bool TrainSelection;
 
 	void  Start () {
@@ -32,7 +30,6 @@ public class OrbitCamera : MonoBehaviour {
 		xSpeed = 1100f;
 		ySpeed = 550f;
 		DiffValue = new Vector3(-0.0015f,0.001f,0f);
-		Vector3 temp = target.transform.position;
 		var angles = transform.localEulerAngles;
 		x = angles.y;
 		y = angles.x;
@@ -126,11 +123,7 @@ public class OrbitCamera : MonoBehaviour {
 		// Overwrites the lerped value, so the camera snaps to the orbit point with no smoothing.
 		transform.localPosition = negDistance;
 
-		Vector3 tempForward = transform.position;
-		Vector3 targetVox = target.position;
-		Vector3 tempPOXver = targetVox - tempForward; 
-		
-		transform.rotation =  Quaternion.LookRotation(tempPOXver);
+		transform.rotation = Quaternion.LookRotation(target.position - transform.position);
 	}
 	
 	/// <summary>
