@@ -49,10 +49,10 @@ public class CarLightsEnable : MonoBehaviour {
 		
 		if(ClickedButton == "Light" && TempBool){
 			EnableLight = !EnableLight;
-			// Further presses are ignored for 0.5 s. MakeTempBoolFalse sets TempBool back to true
+			// Further presses are ignored for 0.5 s. MakeTempBoolTrue sets TempBool back to true
 			// to accept them again.
 			TempBool = false;
-			Invoke("MakeTempBoolFalse",0.5f);
+			Invoke("MakeTempBoolTrue",0.5f);
 			ChangeLight();
 		}
 	}
@@ -83,7 +83,7 @@ public class CarLightsEnable : MonoBehaviour {
 		}
 	}
 	
-	void MakeTempBoolFalse(){
+	void MakeTempBoolTrue(){
 		
 		TempBool = true;
 	}

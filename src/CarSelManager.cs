@@ -610,7 +610,7 @@ public class CarSelManager : MonoBehaviour
 		/// Resets every car except car 1 to the locked state: all six part flags, the part counter
 		/// and the unlock flag go to 0. Car 1 is left as it is.
 		/// </summary>
-		void LockAllCarEngineParts ()
+		void LockAllCarParts ()
 		{
 				for (int i = 2; i <= 12; i++) {
 						Debug.Log (i);

@@ -103,7 +103,7 @@ public class CustomizePage : MonoBehaviour
 
         // Must run before the overlay loop below, because that loop reads the keys this call
         // writes. After it, body slots 2 to 12 of car 1 read as locked.
-        LockAllCarEngineParts();
+        LockCar1BodyColors();
 
         // Every tab is reset to its plain sprite first, so exactly one tab ends up highlighted
         // after the next line.
@@ -1290,7 +1290,7 @@ public class CustomizePage : MonoBehaviour
     /// touches no other car and no tyre, glass or drift keys. Slot 1 is left alone, so it keeps the
     /// 1 that Start writes.
     /// </summary>
-    void LockAllCarEngineParts()
+    void LockCar1BodyColors()
     {
         // The upper bound is inclusive, so slot 12 is reset too. The loop starts at 2 so slot 1
         // stays unlocked.

@@ -56,7 +56,7 @@ public class LevelSelection : MonoBehaviour
         // Rainy. With 1, or above 30, it stays on mode selection.
         if (PlayerPrefs.GetInt("UnlockedLevels") > 1 && PlayerPrefs.GetInt("UnlockedLevels") <= 12)
         {
-            SummrerBtnAction();
+            SummerBtnAction();
         }
         if (PlayerPrefs.GetInt("UnlockedLevels") > 12 && PlayerPrefs.GetInt("UnlockedLevels") <= 24)
         {
@@ -115,7 +115,7 @@ public class LevelSelection : MonoBehaviour
 	}
 
 
-	void SummrerBtnAction()
+	void SummerBtnAction()
 	{
 		PlayerPrefs.SetInt ("IsModeSelected", 2);
 		PlayerPrefs.SetInt ("WhichModeSelected", 1);
@@ -271,7 +271,7 @@ public class LevelSelection : MonoBehaviour
             }
 
 			ModesSelected [0].gameObject.GetComponent<Image> ().sprite = ModesUnselected [0];
-			Invoke ("SummrerBtnAction", 0.5f);
+			Invoke ("SummerBtnAction", 0.5f);
 
 		}
 

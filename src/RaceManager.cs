@@ -20,10 +20,10 @@ public class RaceManager : MonoBehaviour {
 
         // Ranks are refreshed every 0.2 s, but the position text stays hidden for the first 6.5 s.
         InvokeRepeating("ManualUpdate", 0.2f, 0.2f);
-        Invoke("MAkeCanShowPositionTrue", 6.5f);
+        Invoke("MakeCanShowPositionTrue", 6.5f);
     }
     public bool CanShowPosition;
-    void MAkeCanShowPositionTrue()
+    void MakeCanShowPositionTrue()
     {
         CanShowPosition = true;
     }
