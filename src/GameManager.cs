@@ -157,7 +157,7 @@ public class GameManager : MonoBehaviour
             }
             //Player can control
             PlayerCar.gameObject.GetComponent<RCC_CarControllerV3>().canControl = true;
-            //XCan click Pause button
+            //Can click Pause button
 			CanClickPause = true;
             // The delay keeps the tap that dismisses the Level1 instructions from counting before
             // they have been shown.
@@ -330,7 +330,6 @@ public class GameManager : MonoBehaviour
                     {
                         Debug.Log("CallLevelFail");
                         PlayerCar.gameObject.GetComponent<RCC_CarControllerV3>().canControl = false;
-                        PlayerPrefs.SetInt("LevelFailChecker", 1);
                         PlayerPrefs.SetInt("LevelFailChecker", 1);
                         if (BetterLuckObj)
                         {

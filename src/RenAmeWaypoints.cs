@@ -46,7 +46,7 @@ public class RenAmeWaypoints : MonoBehaviour {
             FinalArray = new GameObject[Length];
             for (int z = 0; z < Length; z++)
             {
-                FinalArray[z] = RenamedObjects1[Length - z - 1]; ;
+                FinalArray[z] = RenamedObjects1[Length - z - 1];
                 FinalArray[z].name = (z + 1).ToString();
             }
         }
